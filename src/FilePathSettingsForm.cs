@@ -419,6 +419,7 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
     this.buttonBrowserKalmar = new System.Windows.Forms.Button();
     this.buttonBrowserNaplo = new System.Windows.Forms.Button();
     this.buttonFilePathSetApply = new System.Windows.Forms.Button();
+    this.buttonFilePathSetCancel = new System.Windows.Forms.Button();
     this.label6 = new System.Windows.Forms.Label();
     this.SuspendLayout();
     // 
@@ -584,6 +585,18 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
     this.buttonFilePathSetApply.UseVisualStyleBackColor = true;
     this.buttonFilePathSetApply.Click += new System.EventHandler(this.ButtonFilePathSetApplyClick);
     // 
+    // buttonFilePathSetCancel
+    // 
+    this.buttonFilePathSetCancel.Location = new System.Drawing.Point(398, 196);
+    this.buttonFilePathSetCancel.MaximumSize = new System.Drawing.Size(86, 23);
+    this.buttonFilePathSetCancel.MinimumSize = new System.Drawing.Size(86, 23);
+    this.buttonFilePathSetCancel.Name = "buttonFilePathSetCancel";
+    this.buttonFilePathSetCancel.Size = new System.Drawing.Size(86, 23);
+    this.buttonFilePathSetCancel.TabIndex = 16;
+    this.buttonFilePathSetCancel.Text = "Mégse";
+    this.buttonFilePathSetCancel.UseVisualStyleBackColor = true;
+    this.buttonFilePathSetCancel.Click += new System.EventHandler(this.ButtonFilePathSetCancelClick);
+    // 
     // label6
     // 
     this.label6.Location = new System.Drawing.Point(10, 9);
@@ -600,6 +613,7 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
     this.ControlBox = false;
     this.Controls.Add(this.label6);
     this.Controls.Add(this.buttonFilePathSetApply);
+    this.Controls.Add(this.buttonFilePathSetCancel);
     this.Controls.Add(this.buttonBrowserNaplo);
     this.Controls.Add(this.buttonBrowserKalmar);
     this.Controls.Add(this.buttonBrowserBer);
@@ -632,6 +646,7 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label6;
     private System.Windows.Forms.Button buttonFilePathSetApply;
+    private System.Windows.Forms.Button buttonFilePathSetCancel;
     private System.Windows.Forms.Button buttonBrowserNaplo;
     private System.Windows.Forms.Button buttonBrowserKalmar;
     private System.Windows.Forms.Button buttonBrowserBer;
