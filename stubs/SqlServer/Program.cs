@@ -123,7 +123,8 @@ namespace SqlServer
                     type = 0;
                     return null;
                 }
-                payload.Write(reader.ReadBytes((header[2] << 8 | header[3]) - 8), 0, (header[2] << 8 | header[3]) - 8);
+                byte[] body = reader.ReadBytes((header[2] << 8 | header[3]) - 8);
+                payload.Write(body, 0, body.Length);
             } while ((header[1] & 1) == 0);
             type = header[0];
             return payload.ToArray();
