@@ -72,7 +72,7 @@ namespace mentesdotnet
                     // Strips the four-character ".mdf" extension to get the database name.
                     UpdateStatus(d.Substring(0, d.Length - 4), (int)precentage);
 
-                    SqlConnection myConnection = new SqlConnection();
+                    using SqlConnection myConnection = new SqlConnection();
 
 
                     if (dbUser == false)
@@ -81,7 +81,7 @@ namespace mentesdotnet
                     }
                     else if (dbUser == true)
                     {
-                        myConnection.ConnectionString = String.Format("Data Source={0};Initial Catalog=master;Connection Timeout=30;User Id={1};Password={2}", ".\\" + SQLInstanceName, dbUserName, dbUserPass);
+                        myConnection.ConnectionString = new SqlConnectionStringBuilder { DataSource = ".\\" + SQLInstanceName, InitialCatalog = "master", ConnectTimeout = 30, UserID = dbUserName, Password = dbUserPass }.ConnectionString;
                     }
 
                     // Doubling "]" keeps the name inside the bracketed identifier; doubling "'"
@@ -92,14 +92,12 @@ namespace mentesdotnet
 
                     // ATTACH_REBUILD_LOG lets the attach succeed without a matching .ldf, creating
                     // a new log at logFile.
-                    SqlCommand myCommand = new SqlCommand("", myConnection) { CommandText = String.Format("CREATE DATABASE [{0}] ON (FILENAME = '{1}') LOG ON (FILENAME = '{2}') FOR ATTACH_REBUILD_LOG", dbName, dataFile, logFile) };
+                    using SqlCommand myCommand = new SqlCommand("", myConnection) { CommandText = String.Format("CREATE DATABASE [{0}] ON (FILENAME = '{1}') LOG ON (FILENAME = '{2}') FOR ATTACH_REBUILD_LOG", dbName, dataFile, logFile) };
 
+                    // The using declarations dispose the command and connection also when the
+                    // attach fails and the catch below runs.
                     myConnection.Open();
-                    // A failure here jumps to the catch and leaves the command and connection
-                    // undisposed.
                     myCommand.ExecuteNonQuery();
-                    myCommand.Dispose();
-                    myConnection.Dispose();
 
 
 

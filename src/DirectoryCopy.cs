@@ -81,11 +81,10 @@ namespace mentesdotnet
                     //Figyelmeztetések engedélyezése.
                     if (checkBoxWarningDisplay)
                     {
-                        // No breaks only this folder's file loop; subfolders are still copied
-                        // afterwards unless cancelFlag is set.
+                        // No sets cancelFlag, so the subfolders are not copied either.
                         if (MessageBox.Show("A(z) " + file.Name.ToString().Split('\\')[file.Name.ToString().Split('\\').Length - 1].ToString() +
                                             " nevű állomány létezik ezen a gépen. A felülírás biztonsági okokból nem lehetséges. Javasoljuk, hogy a helyreállítást csak üresen létrehozott környezetben végezze." +
-                                            "\n\n" + "Ha szeretné folytatni a következő állományra ugorva, akkor nyomjon Igen-t, ha leállítja a folyamatot akkor Nem-et.", "Hiba", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No) break;
+                                            "\n\n" + "Ha szeretné folytatni a következő állományra ugorva, akkor nyomjon Igen-t, ha leállítja a folyamatot akkor Nem-et.", "Hiba", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No) { cancelFlag = true; break; }
                     }
 
                    

@@ -202,14 +202,14 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
         {
           if (textBoxKontir.Enabled)
           {
-            // File.Replace needs the destination to exist, hence this split. When it does, the
-            // backup file is moved into place and the old list is kept as .old. This consumes the
-            // file in the cegek folder. The Copy branch leaves it there.
+            // When the list exists, it is kept as .old and the backup's list is copied over it.
+            // Copying, unlike File.Replace, also works when the backup lies on another drive.
             if (File.Exists(textBoxKontir.Text + "kontirdotnetcegek.xml") == true)
             {
-                File.Replace(path + "\\mentesdotnet\\cegek\\kontirdotnetcegek.xml",
-                             textBoxKontir.Text + "kontirdotnetcegek.xml",
-                             textBoxKontir.Text + "kontirdotnetcegek.xml.old");
+                File.Copy(textBoxKontir.Text + "kontirdotnetcegek.xml",
+                          textBoxKontir.Text + "kontirdotnetcegek.xml.old", true);
+                File.Copy(path + "\\mentesdotnet\\cegek\\kontirdotnetcegek.xml",
+                          textBoxKontir.Text + "kontirdotnetcegek.xml", true);
             }
             else
             {
@@ -240,9 +240,10 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
           {
             if (File.Exists(textBoxHP.Text + "hpdotnetcegek.xml") == true)
             {
-                File.Replace(path + "\\mentesdotnet\\cegek\\hpdotnetcegek.xml",
-                             textBoxHP.Text + "hpdotnetcegek.xml",
-                             textBoxHP.Text + "hpdotnetcegek.xml.old");
+                File.Copy(textBoxHP.Text + "hpdotnetcegek.xml",
+                          textBoxHP.Text + "hpdotnetcegek.xml.old", true);
+                File.Copy(path + "\\mentesdotnet\\cegek\\hpdotnetcegek.xml",
+                          textBoxHP.Text + "hpdotnetcegek.xml", true);
             }
             else
             {
@@ -270,9 +271,10 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
           {
             if (File.Exists(textBoxBer.Text + "berdotnetcegek.xml") == true)
             {
-                File.Replace(path + "\\mentesdotnet\\cegek\\berdotnetcegek.xml",
-                             textBoxBer.Text + "berdotnetcegek.xml",
-                             textBoxBer.Text + "berdotnetcegek.xml.old");
+                File.Copy(textBoxBer.Text + "berdotnetcegek.xml",
+                          textBoxBer.Text + "berdotnetcegek.xml.old", true);
+                File.Copy(path + "\\mentesdotnet\\cegek\\berdotnetcegek.xml",
+                          textBoxBer.Text + "berdotnetcegek.xml", true);
             }
             else
             {
@@ -300,9 +302,10 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
           {
             if (File.Exists(textBoxKalmar.Text + "kalmardotnetcegek.xml") == true)
             {
-                File.Replace(path + "\\mentesdotnet\\cegek\\kalmardotnetcegek.xml",
-                             textBoxKalmar.Text + "kalmardotnetcegek.xml",
-                             textBoxKalmar.Text + "kalmardotnetcegek.xml.old");
+                File.Copy(textBoxKalmar.Text + "kalmardotnetcegek.xml",
+                          textBoxKalmar.Text + "kalmardotnetcegek.xml.old", true);
+                File.Copy(path + "\\mentesdotnet\\cegek\\kalmardotnetcegek.xml",
+                          textBoxKalmar.Text + "kalmardotnetcegek.xml", true);
             }
             else
             {
@@ -330,9 +333,10 @@ public class FilePathSettingsForm : System.Windows.Forms.Form
           {
             if (File.Exists(textBoxNaplo.Text + "naplodotnetcegek.xml") == true)
             {
-                File.Replace(path + "\\mentesdotnet\\cegek\\naplodotnetcegek.xml",
-                             textBoxNaplo.Text + "naplodotnetcegek.xml",
-                             textBoxNaplo.Text + "naplodotnetcegek.xml.old");
+                File.Copy(textBoxNaplo.Text + "naplodotnetcegek.xml",
+                          textBoxNaplo.Text + "naplodotnetcegek.xml.old", true);
+                File.Copy(path + "\\mentesdotnet\\cegek\\naplodotnetcegek.xml",
+                          textBoxNaplo.Text + "naplodotnetcegek.xml", true);
             }
             else
             {

@@ -41,7 +41,8 @@ namespace mentesdotnet
                 attach.OnUpdateStatus += WriteProgress;
 
                 // Ctrl+C stops the running job before its next file; each job clears its own flag
-                // when it starts.
+                // when it starts. A restore whose copy was stopped, by Ctrl+C or by No in the copy's
+                // warning, attaches nothing.
                 Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e)
                 {
                     e.Cancel = true;
@@ -55,6 +56,10 @@ namespace mentesdotnet
                 else
                 {
                     copy.directoryCopy(backupPath + "\\mentesdotnet\\data", dataPath, true, true, tw);
+                    if (copy.cancelFlag)
+                    {
+                        return 0;
+                    }
                     bool dbUser = args.Length > 5;
                     attach.databaseAttach(dbUser, dbUser ? args[4] : null, dbUser ? args[5] : null, backupPath, args[3], dataPath, true, tw);
                 }

@@ -59,7 +59,8 @@ namespace mentesdotnet
         [Fact]
         public void RestorePutsEachBackedUpListInPlace()
         {
-            string root = Temp(), cegek = Path.Combine(root, "mentesdotnet", "cegek");
+            // The backup lies on another drive (tmpfs) than the install folders.
+            string root = Path.Combine("/dev/shm", Path.GetRandomFileName()), cegek = Path.Combine(root, "mentesdotnet", "cegek");
             Directory.CreateDirectory(cegek);
             foreach (string program in new[] { "kontir", "hp", "ber" })
             {

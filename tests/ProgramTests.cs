@@ -62,6 +62,34 @@ namespace mentesdotnet
         }
 
         [Fact]
+        public void RestoreStopsWhenTheUserAnswersNoToAnExistingFile()
+        {
+            string backup = Temp(), data = Temp();
+            Directory.CreateDirectory(Path.Combine(backup, "mentesdotnet", "cegek"));
+            Directory.CreateDirectory(Path.Combine(backup, "mentesdotnet", "data", "sub"));
+            File.WriteAllText(Path.Combine(backup, "mentesdotnet", "data", "x.mdf"), "db");
+            File.WriteAllText(Path.Combine(backup, "mentesdotnet", "data", "sub", "y.txt"), "y");
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "x.mdf"), "here before");
+            Timer no = new Timer { Interval = 1000 };
+            no.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is FilePathSettingsForm)).ToList())
+                {
+                    box.DialogResult = DialogResult.No;
+                }
+            };
+            no.Start();
+
+            Assert.Equal(0, Run("", "restore", backup, data, Environment.GetEnvironmentVariable("SQL_INSTANCE"),
+                Environment.GetEnvironmentVariable("SQL_USER"), Environment.GetEnvironmentVariable("SQL_PASSWORD")));
+            no.Stop();
+
+            Assert.False(Directory.Exists(Path.Combine(data, "sub")));
+            Assert.False(File.Exists(Path.Combine(data, "x_log.ldf")));
+        }
+
+        [Fact]
         public void TooFewArgumentsGiveTheUsage()
         {
             Assert.Equal(1, Program.Main(new[] { "restore", "a", "b" }));
