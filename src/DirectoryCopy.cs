@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Security;
 using System.Windows.Forms;
 using System.IO;
 
@@ -59,9 +57,9 @@ namespace mentesdotnet
                 progress = progress + 1;
                 // Progress restarts at 0 for each folder, including recursive calls, so the bar
                 // tracks the current folder only.
-                double precentage = (100 * progress) / files.Length;
+                int percentage = (100 * progress) / files.Length;
 
-                UpdateStatus(file.Name, (int)precentage);
+                UpdateStatus(file.Name, percentage);
 
 
                 string temppath = Path.Combine(destDirName, file.Name);
@@ -75,14 +73,14 @@ namespace mentesdotnet
                 {
 
                     
-                    tw.WriteLine(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "   " + "Figyelmeztetés: A(z) " + file.Name.ToString().Split('\\')[file.Name.ToString().Split('\\').Length - 1].ToString() +
+                    tw.WriteLine(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "   " + "Figyelmeztetés: A(z) " + file.Name +
                         " nevű állomány létezik ezen a gépen. A felülírás biztonsági okokból nem lehetséges. Javasoljuk, hogy a helyreállítást csak üresen létrehozott környezetben végezze.");
 
                     //Figyelmeztetések engedélyezése.
                     if (checkBoxWarningDisplay)
                     {
                         // No sets cancelFlag, so the subfolders are not copied either.
-                        if (MessageBox.Show("A(z) " + file.Name.ToString().Split('\\')[file.Name.ToString().Split('\\').Length - 1].ToString() +
+                        if (MessageBox.Show("A(z) " + file.Name +
                                             " nevű állomány létezik ezen a gépen. A felülírás biztonsági okokból nem lehetséges. Javasoljuk, hogy a helyreállítást csak üresen létrehozott környezetben végezze." +
                                             "\n\n" + "Ha szeretné folytatni a következő állományra ugorva, akkor nyomjon Igen-t, ha leállítja a folyamatot akkor Nem-et.", "Hiba", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No) { cancelFlag = true; break; }
                     }
