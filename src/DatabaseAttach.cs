@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using System.Management;
-using System.Runtime.Serialization.Formatters.Soap;
 
  
 namespace mentesdotnet
@@ -48,7 +46,7 @@ namespace mentesdotnet
             // file name under dataPath, so the files must already sit there.
             string[] files = Directory.GetFiles(folderPath + "\\" + "mentesdotnet" + "\\" + "data", "*.mdf");
 
-            foreach (string name in files)
+            foreach (string filePath in files)
             {
 
 
@@ -60,17 +58,16 @@ namespace mentesdotnet
                     break;
                 }
 
-                string d = Path.GetFileName(name);
+                string fileName = Path.GetFileName(filePath);
 
-                // Integer division happens before the double conversion: with 3 files the steps
-                // are 33, 66, 100.
-                double precentage = (100 * progress) / files.Length;
+                // Integer division: with 3 files the steps are 33, 66, 100.
+                int percentage = (100 * progress) / files.Length;
 
                 try
                 {
 
                     // Strips the four-character ".mdf" extension to get the database name.
-                    UpdateStatus(d.Substring(0, d.Length - 4), (int)precentage);
+                    UpdateStatus(fileName.Substring(0, fileName.Length - 4), percentage);
 
                     using SqlConnection myConnection = new SqlConnection();
 
@@ -86,13 +83,13 @@ namespace mentesdotnet
 
                     // Doubling "]" keeps the name inside the bracketed identifier; doubling "'"
                     // keeps the paths inside their string literals.
-                    string dbName = d.Substring(0, d.Length - 4).Replace("]", "]]");
-                    string dataFile = (dataPath + "\\" + d).Replace("'", "''");
-                    string logFile = (dataPath + "\\" + d.Substring(0, d.Length - 4) + "_log.ldf").Replace("'", "''");
+                    string dbName = fileName.Substring(0, fileName.Length - 4).Replace("]", "]]");
+                    string dataFile = (dataPath + "\\" + fileName).Replace("'", "''");
+                    string logFile = (dataPath + "\\" + fileName.Substring(0, fileName.Length - 4) + "_log.ldf").Replace("'", "''");
 
                     // ATTACH_REBUILD_LOG lets the attach succeed without a matching .ldf, creating
                     // a new log at logFile.
-                    using SqlCommand myCommand = new SqlCommand("", myConnection) { CommandText = String.Format("CREATE DATABASE [{0}] ON (FILENAME = '{1}') LOG ON (FILENAME = '{2}') FOR ATTACH_REBUILD_LOG", dbName, dataFile, logFile) };
+                    using SqlCommand myCommand = new SqlCommand(String.Format("CREATE DATABASE [{0}] ON (FILENAME = '{1}') LOG ON (FILENAME = '{2}') FOR ATTACH_REBUILD_LOG", dbName, dataFile, logFile), myConnection);
 
                     // The using declarations dispose the command and connection also when the
                     // attach fails and the catch below runs.
@@ -101,21 +98,21 @@ namespace mentesdotnet
 
 
 
-                    tw.WriteLine(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "   " + "Információ: A(z) " + d.Substring(0, d.Length - 4) +
+                    tw.WriteLine(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "   " + "Információ: A(z) " + fileName.Substring(0, fileName.Length - 4) +
                         " nevű adatbázis csatolása sikeresen megtörtént az " + SQLInstanceName + " szerverhez.");
                 }
                 catch (Exception ex)
                 {
                     // Every failure is logged with the same wording, whatever its real cause;
                     // ex.Message carries the actual reason.
-                    tw.WriteLine(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "   " + "Hiba: A(z) " + d.Substring(0, d.Length - 4) +
+                    tw.WriteLine(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "   " + "Hiba: A(z) " + fileName.Substring(0, fileName.Length - 4) +
                         " nevű adatbázis létrehozása magasabb verziójú SQL szerveren történt, vagy már csatolva van az " + SQLInstanceName + " szerverhez. (" + ex.Message + ")");
 
                     //Figyelmeztetések engedélyezése.
                     if (checkBoxWarningDisplay)
                     {
                         // Choosing No stops the remaining attaches; Yes moves on to the next file.
-                        if (MessageBox.Show("A(z) " + d.Substring(0, d.Length - 4) + " nevű adatbázis már csatolva van az " + SQLInstanceName + " szerverhez. A helyreállítást csak üresen létrehozott adatbázis szerverre végezze." +
+                        if (MessageBox.Show("A(z) " + fileName.Substring(0, fileName.Length - 4) + " nevű adatbázis már csatolva van az " + SQLInstanceName + " szerverhez. A helyreállítást csak üresen létrehozott adatbázis szerverre végezze." +
                                             "\n\n" + ex, "Hiba", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No) break;
                     }
 
